@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using pelreto.CommonLib;
-using pelreto.CommonLib.ComLocker;
 using pelreto.PrgmDisplay.Controls;
 
 namespace pelreto.PrgmDisplay

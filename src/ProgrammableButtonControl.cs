@@ -367,6 +367,13 @@ namespace pelreto.PrgmDisplay
                 Invalidate();
             }
         }
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            using (Brush brush = new System.Drawing.Drawing2D.LinearGradientBrush(ClientRectangle, BackColor, _bgTwo, _gradMode))
+            {
+                e.Graphics.FillRectangle(brush, ClientRectangle);
+            }
+        }
         /// <summary>
         /// The mode is copied first, so the hex setters below show the other control's values in
         /// the same format.

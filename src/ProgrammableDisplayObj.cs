@@ -866,7 +866,7 @@ namespace pelreto.PrgmDisplay
             return string.Empty;
         }
 
-        private static string GetKeyFunctString(ButtonFunction id)
+        internal static string GetKeyFunctString(ButtonFunction id)
         {
             switch (id)
             {

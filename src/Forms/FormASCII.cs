@@ -26,10 +26,9 @@ namespace pelreto.PrgmDisplay.Forms {
         /// </summary>
         private static int CELL_YOFFSET = 28;
         /// <summary>
-        /// Static, so the selected row is shared by every instance and survives closing and
-        /// reopening the form, while selCol starts again at 0.
+        /// Per instance, like selCol, so a reopened form starts again at row 0, column 0.
         /// </summary>
-        private static int selRow = 0;
+        private int selRow = 0;
 
         /// <summary>
         /// Raises red and green slightly, cuts blue to 0.55 and adds 0.1 to red and green, so the

@@ -174,8 +174,8 @@ namespace pelreto.PrgmDisplay.Products {
         /// </summary>
         public override void LoadProgrammableButtons(Control parent, ProgrammableButtonControl.ProgrammableButtonAction  onReqSettings, ProgrammableButtonControl.ProgrammableButtonAction  onTXSettings) {
             for (int i = 1; i <= 5; i++) {
-                int cmdDN;
-                int cmdUP;
+                string cmdDN;
+                string cmdUP;
                 KEY_IDS key_id = (KEY_IDS)((int)KEY_IDS.L1 + i - 1);
                 cmdDN = CMD_DSKDN_KeyDown(key_id);
                 cmdUP = CMD_DSKUP_KeyUp(key_id);
@@ -188,8 +188,8 @@ namespace pelreto.PrgmDisplay.Products {
             }
 
             for (int i = 1; i <= 5; i++) {
-                int cmdDN;
-                int cmdUP;
+                string cmdDN;
+                string cmdUP;
                 KEY_IDS key_id = (KEY_IDS)((int)KEY_IDS.R1 + i - 1);
                 cmdDN = CMD_DSKDN_KeyDown(key_id);
                 cmdUP = CMD_DSKUP_KeyUp(key_id);
@@ -202,8 +202,8 @@ namespace pelreto.PrgmDisplay.Products {
             }
 
             for (int i = 1; i <= 5; i++) {
-                int cmdDN;
-                int cmdUP;
+                string cmdDN;
+                string cmdUP;
                 KEY_IDS key_id = (KEY_IDS)((int)KEY_IDS.B1 + i - 1);
                 cmdDN = CMD_DSKDN_KeyDown(key_id);
                 cmdUP = CMD_DSKUP_KeyUp(key_id);

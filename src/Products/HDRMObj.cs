@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using pelreto.PrgmDisplay.Controls;
 
-using pelreto.CommonLib;
 using PELRETO.Controls;
 
 namespace pelreto.PrgmDisplay.Products
@@ -106,8 +105,8 @@ namespace pelreto.PrgmDisplay.Products
 
         /// <summary>
         /// Builds a new list on every call, so callers may change it freely. The list includes
-        /// CVBS4 but not CVBS3, and DVI but not DVI1D or DVI1A, even though the Support properties
-        /// above report CVBS3, DVI1D and DVI1A.
+        /// CVBS1 to CVBS3, as the Support properties above report, and DVI but not DVI1D or DVI1A,
+        /// even though those properties report DVI1D and DVI1A.
         /// </summary>
         public override List<ButtonFunction> GetProgrammableFunctions()
         {
@@ -120,7 +119,7 @@ namespace pelreto.PrgmDisplay.Products
             funcs.Add(ButtonFunction.DVI);
             funcs.Add(ButtonFunction.CVBS1);
             funcs.Add(ButtonFunction.CVBS2);
-            funcs.Add(ButtonFunction.CVBS4);
+            funcs.Add(ButtonFunction.CVBS3);
             funcs.Add(ButtonFunction.SWAP);
             funcs.Add(ButtonFunction.VIEW1);
             funcs.Add(ButtonFunction.VIEW2);
@@ -172,9 +171,9 @@ namespace pelreto.PrgmDisplay.Products
             // load the left buttons
             for (int nBtn = 1; nBtn <= 5; nBtn++)
             {
-                // This assumes LEFT1 through LEFT5 have consecutive values in KEY_IDS. For
-                // example, nBtn 3 gives LEFT1 + 2.
-                KEY_IDS id = (KEY_IDS)((int)KEY_IDS.LEFT1 + nBtn - 1);
+                // This assumes L1 through L5 have consecutive values in KEY_IDS. For
+                // example, nBtn 3 gives L1 + 2.
+                KEY_IDS id = (KEY_IDS)((int)KEY_IDS.L1 + nBtn - 1);
                 ProgrammableButtonControl ctl = new ProgrammableButtonControl(
                     this,
                     id,
@@ -193,8 +192,8 @@ namespace pelreto.PrgmDisplay.Products
             // load the right buttons
             for (int nBtn = 1; nBtn <= 5; nBtn++)
             {
-                // Relies on RIGHT1 through RIGHT5 having consecutive values.
-                KEY_IDS id = (KEY_IDS)((int)KEY_IDS.RIGHT1 + nBtn - 1);
+                // Relies on R1 through R5 having consecutive values.
+                KEY_IDS id = (KEY_IDS)((int)KEY_IDS.R1 + nBtn - 1);
                 ProgrammableButtonControl ctl = new ProgrammableButtonControl(
                     this,
                     id,
@@ -212,8 +211,8 @@ namespace pelreto.PrgmDisplay.Products
             // load button buttons
             for (int nBtn = 1; nBtn <= 5; nBtn++)
             {
-                // Relies on BUTTON1 through BUTTON5 having consecutive values.
-                KEY_IDS id = (KEY_IDS)((int)KEY_IDS.BUTTON1 + nBtn - 1);
+                // Relies on B1 through B5 having consecutive values.
+                KEY_IDS id = (KEY_IDS)((int)KEY_IDS.B1 + nBtn - 1);
                 ProgrammableButtonControl ctl = new ProgrammableButtonControl(
                     this,
                     id,
@@ -282,7 +281,7 @@ namespace pelreto.PrgmDisplay.Products
                 float fButtony = bounds.Height - fBtnH - 12f;
                 g.DrawRectangle(Pens.Black, fButtonx, fButtony, fBtnW, fBtnH);
                 g.DrawString("B" + (n + 1), fntView, Brushes.Black, fButtonx + 1, fButtony + 2, StringFormat.GenericDefault);
-                // Bottom keys are checked with the raw index n, so this assumes BUTTON1 maps to 0
+                // Bottom keys are checked with the raw index n, so this assumes B1 maps to 0
                 // in IsButtonDown. The fill is drawn after the outline and label, so it tints over
                 // them.
                 if (IsButtonDown(n))
@@ -292,15 +291,15 @@ namespace pelreto.PrgmDisplay.Products
                 // left button
                 g.DrawRectangle(Pens.Black, fLeftx, fLefty, fBtnW, fBtnH);
                 g.DrawString("L" + (n + 1), fntView, Brushes.Black, fLeftx + 1, fLefty + 2, StringFormat.GenericDefault);
-                // Adding n to LEFT1 again relies on consecutive KEY_IDS values.
-                if (IsButtonDown(n + (int)KEY_IDS.LEFT1))
+                // Adding n to L1 again relies on consecutive KEY_IDS values.
+                if (IsButtonDown(n + (int)KEY_IDS.L1))
                 {
                     g.FillRectangle(brshButtonDown, fLeftx, fLefty, fBtnW, fBtnH);
                 }
                 // right button
                 g.DrawRectangle(Pens.Black, fRightx, fRighty, fBtnW, fBtnH);
                 g.DrawString("R" + (n + 1), fntView, Brushes.Black, fRightx + 1, fRighty + 2, StringFormat.GenericDefault);
-                if (IsButtonDown(n + (int)KEY_IDS.RIGHT1))
+                if (IsButtonDown(n + (int)KEY_IDS.R1))
                 {
                     g.FillRectangle(brshButtonDown, fRightx, fRighty, fBtnW, fBtnH);
                 }
