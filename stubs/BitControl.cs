@@ -9,63 +9,65 @@ namespace PELRETO.Controls
     public class BitControl : Control
     {
         int _value;
-        int _bitCount = 8;
-        int _tipBit = -1;
-        string[] _tips = new string[32];
+        Label[] _cells = new Label[0];
         ToolTip _toolTip = new ToolTip();
 
         public BitControl()
         {
-            DoubleBuffered = true;
+            // Tips show even while the window is not the active one.
+            _toolTip.ShowAlways = true;
         }
 
         public int Value
         {
             get { return _value; }
-            set { _value = value; Invalidate(); }
+            set
+            {
+                _value = value;
+                for (int bit = 0; bit < _cells.Length; bit++)
+                    _cells[bit].BackColor = ((value >> bit) & 1) != 0 ? Color.LimeGreen : Color.LightGray;
+            }
         }
 
         public int BitCount
         {
-            get { return _bitCount; }
-            set { _bitCount = value; Invalidate(); }
+            get { return _cells.Length; }
+            set
+            {
+                SuspendLayout();
+                Controls.Clear();
+                _cells = new Label[value];
+                for (int bit = value - 1; bit >= 0; bit--)
+                {
+                    _cells[bit] = new Label();
+                    _cells[bit].Text = bit.ToString();
+                    _cells[bit].TextAlign = ContentAlignment.MiddleCenter;
+                    _cells[bit].BorderStyle = BorderStyle.FixedSingle;
+                    Controls.Add(_cells[bit]);
+                }
+                Value = _value;
+                ResumeLayout();
+            }
         }
 
         public void ClearToolTips()
         {
-            _tips = new string[32];
-            _tipBit = -1;
+            _toolTip.RemoveAll();
         }
 
         public void SetToolTipText(int bit, string text)
         {
-            _tips[bit] = text;
-            _tipBit = -1;
+            _toolTip.SetToolTip(_cells[bit], text);
         }
 
-        protected override void OnMouseMove(MouseEventArgs e)
+        protected override void OnLayout(LayoutEventArgs levent)
         {
-            base.OnMouseMove(e);
-            int bit = _bitCount - 1 - e.X * _bitCount / ClientSize.Width;
-            if (bit != _tipBit && bit >= 0 && bit < _bitCount)
+            base.OnLayout(levent);
+            for (int bit = 0; bit < _cells.Length; bit++)
             {
-                _tipBit = bit;
-                _toolTip.SetToolTip(this, "Bit " + bit + ": " + _tips[bit]);
-            }
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            float w = (float)ClientSize.Width / _bitCount;
-            StringFormat center = new StringFormat();
-            center.Alignment = center.LineAlignment = StringAlignment.Center;
-            for (int i = 0; i < _bitCount; i++)
-            {
-                int bit = _bitCount - 1 - i;
-                RectangleF r = new RectangleF(i * w, 0, w - 1, ClientSize.Height - 1);
-                e.Graphics.FillRectangle(((_value >> bit) & 1) != 0 ? Brushes.LimeGreen : Brushes.LightGray, r);
-                e.Graphics.DrawRectangle(Pens.Black, r.X, r.Y, r.Width, r.Height);
-                e.Graphics.DrawString(bit.ToString(), Font, Brushes.Black, r, center);
+                int left = (_cells.Length - 1 - bit) * ClientSize.Width / _cells.Length;
+                int right = (_cells.Length - bit) * ClientSize.Width / _cells.Length;
+                _cells[bit].SetBounds(left, 0, right - left, ClientSize.Height);
             }
         }
     }
