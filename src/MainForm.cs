@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using pelreto.Controls;
@@ -11,12 +12,15 @@ using PELRETO.Controls;
 namespace pelreto.PrgmDisplay
 {
     /// <summary>
-    /// The main window: the chosen model's key rows, its bezel preview and BIT words.
+    /// The main window: the chosen model's key rows, its bezel preview and BIT words, the serial
+    /// link to the display, its commands and a log of the frames.
     /// </summary>
     public class MainForm : Form
     {
         ProgrammableDisplayObj display;
         ProgrammableButtonControl copiedRow;
+        SerialPort port;
+        string rxText = string.Empty;
 
         public MainForm()
         {
@@ -27,6 +31,8 @@ namespace pelreto.PrgmDisplay
                 cbProduct.Items.Add(ProductNames.GetProductName(p));
             }
             cbProduct.SelectedIndex = (int)DisplayProduct.HDRM;
+            cbPort.Items.AddRange(SerialPort.GetPortNames());
+            cbKeyMode.DataSource = Enum.GetValues(typeof(ProgrammableDisplayObj.ProgramKeyMode));
         }
 
         internal ProgrammableDisplayObj Display
@@ -67,6 +73,160 @@ namespace pelreto.PrgmDisplay
             pnlKeys.ResumeLayout();
             display.LoadBitLabels(bits1, bits2);
             DrawPreview();
+            cbBaud.Text = display.DefaultBaudRate.ToString();
+            cbBaud.Enabled = display.UserSelectableBaud;
+            FillVideoSources();
+        }
+
+        /// <summary>
+        /// The sources the model's Support flags name; the HDRM models take DVI1D and DVI1A as
+        /// their ",DVI" and ",VGA" identifiers.
+        /// </summary>
+        private void FillVideoSources()
+        {
+            bool hdrm = display is HDRMObj || display is HDRMCRHObj || display is HDRM530Obj;
+            cbVideo.Items.Clear();
+            if (display.SupportSDI) cbVideo.Items.Add(ProgrammableDisplayObj.VideoSource.SDI);
+            if (display.SupportHDMI) cbVideo.Items.Add(ProgrammableDisplayObj.VideoSource.HDMI);
+            if (display.SupportCVBS1) cbVideo.Items.Add(ProgrammableDisplayObj.VideoSource.CVBS1);
+            if (display.SupportCVBS2) cbVideo.Items.Add(ProgrammableDisplayObj.VideoSource.CVBS2);
+            if (display.SupportCVBS3) cbVideo.Items.Add(ProgrammableDisplayObj.VideoSource.CVBS3);
+            if (display.SupportCVBS4) cbVideo.Items.Add(ProgrammableDisplayObj.VideoSource.CVBS4);
+            if (display.SupportDVI1D) cbVideo.Items.Add(hdrm ? ProgrammableDisplayObj.VideoSource.DVI1D_HDRM : ProgrammableDisplayObj.VideoSource.DVI1D);
+            if (display.SupportDVI1A) cbVideo.Items.Add(hdrm ? ProgrammableDisplayObj.VideoSource.DVI1A_HDRM : ProgrammableDisplayObj.VideoSource.DVI1A);
+            if (display.SupportDVI2D) cbVideo.Items.Add(ProgrammableDisplayObj.VideoSource.DVI2D);
+            if (display.SupportDVI2A) cbVideo.Items.Add(ProgrammableDisplayObj.VideoSource.DVI2A);
+            cbVideo.SelectedIndex = 0;
+        }
+
+        private void btnConnect_Click(object sender, EventArgs e)
+        {
+            ClosePort();
+            try
+            {
+                port = new SerialPort(cbPort.Text, int.Parse(cbBaud.Text));
+                port.Open();
+                tmrRead.Start();
+                Log("Connected to " + cbPort.Text + " at " + cbBaud.Text);
+            }
+            catch (Exception ex)
+            {
+                port = null;
+                MessageBox.Show(ex.Message, "Connect", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnDisconnect_Click(object sender, EventArgs e)
+        {
+            ClosePort();
+        }
+
+        private void ClosePort()
+        {
+            tmrRead.Stop();
+            if (port != null)
+            {
+                port.Close();
+                port = null;
+                Log("Disconnected");
+            }
+        }
+
+        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            ClosePort();
+        }
+
+        /// <summary>
+        /// Sends one encoded frame, without its CR LF while that option is off.
+        /// </summary>
+        internal void Send(string frame)
+        {
+            if (!chkCRLF.Checked && frame.EndsWith("\r\n"))
+                frame = frame.Substring(0, frame.Length - 2);
+            if (port == null)
+            {
+                Log("Not connected, not sent: " + Describe(frame, display.GetCommandID(frame.Substring(1, 5))));
+                return;
+            }
+            port.Write(frame);
+            Log("TX " + Describe(frame, display.GetCommandID(frame.Substring(1, 5))));
+        }
+
+        // The serial port raises no DataReceived event on Mono, so the timer polls it.
+        private void tmrRead_Tick(object sender, EventArgs e)
+        {
+            try
+            {
+                if (port.BytesToRead > 0) Receive(port.ReadExisting());
+            }
+            catch (Exception ex)
+            {
+                Log(ex.Message);
+                ClosePort();
+            }
+        }
+
+        /// <summary>
+        /// Collects received text and hands on each frame that a CR LF ends.
+        /// </summary>
+        internal void Receive(string text)
+        {
+            rxText += text;
+            int end;
+            while ((end = rxText.IndexOf("\r\n")) >= 0)
+            {
+                string frame = rxText.Substring(0, end + 2);
+                rxText = rxText.Substring(end + 2);
+                HandleFrame(frame);
+            }
+        }
+
+        internal void HandleFrame(string frame)
+        {
+            bool ok = display.ParseCommand(frame);
+            Log("RX " + Describe(frame, display.CommandID) + (ok ? "" : " rejected"));
+            if (!ok) return;
+            switch (display.CommandID)
+            {
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_KeyDown:
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_KeyUp:
+                    DrawPreview();
+                    break;
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_BitStatusRSP:
+                    bits1.Value = display.BitStatus1;
+                    bits2.Value = display.BitStatus2;
+                    break;
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_FWVerRSP:
+                    txtVersion.Text = display.Version;
+                    break;
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_BacklightRSP:
+                    txtBacklight.Text = display.BacklightValue.ToString();
+                    break;
+            }
+        }
+
+        private string Describe(string frame, ProgrammableDisplayObj.COMMAND_IDS id)
+        {
+            return frame.Replace("\r", "<CR>").Replace("\n", "<LF>") + "  (" + display.GetCommandDesc(id) + ")";
+        }
+
+        private void Log(string text)
+        {
+            txtLog.AppendText(text + Environment.NewLine);
+        }
+
+        private void COMMAND_Click(object sender, EventArgs e)
+        {
+            if (sender == btnIBIT) Send(ProgrammableDisplayObj.CMD_DSIBT_InitIBIT());
+            if (sender == btnBITStatus) Send(ProgrammableDisplayObj.CMD_DSBTQ_GetBITStatus());
+            if (sender == btnFWVer) Send(ProgrammableDisplayObj.CMD_DSFWQ_GetFWVer());
+            if (sender == btnBacklightSet) Send(ProgrammableDisplayObj.CMD_DSBLS_SetBacklight((int)nudBacklight.Value));
+            if (sender == btnBacklightGet) Send(ProgrammableDisplayObj.CMD_DSBLQ_ReqBacklight());
+            if (sender == btnVideoSet) Send(ProgrammableDisplayObj.CMD_DSCDV_SetVideoSource((ProgrammableDisplayObj.VideoSource)cbVideo.SelectedItem));
+            if (sender == btnVideoSet2) Send(ProgrammableDisplayObj.CMD_DSCDV_SetVideoSource2((ProgrammableDisplayObj.VideoSource)cbVideo.SelectedItem));
+            if (sender == btnKeyMode) Send(ProgrammableDisplayObj.CMD_DSPKM_ProgramKeyMode((ProgrammableDisplayObj.ProgramKeyMode)cbKeyMode.SelectedItem));
+            if (sender == btnInvalid) Send(ProgrammableDisplayObj.CMD_InvalidCMD());
         }
 
         private void KeyRequest(ProgrammableButtonControl row)
@@ -169,6 +329,32 @@ namespace pelreto.PrgmDisplay
             this.lblBits = new System.Windows.Forms.Label();
             this.bits1 = new PELRETO.Controls.BitControl();
             this.bits2 = new PELRETO.Controls.BitControl();
+            this.lblPort = new System.Windows.Forms.Label();
+            this.cbPort = new System.Windows.Forms.ComboBox();
+            this.lblBaud = new System.Windows.Forms.Label();
+            this.cbBaud = new System.Windows.Forms.ComboBox();
+            this.btnConnect = new System.Windows.Forms.Button();
+            this.btnDisconnect = new System.Windows.Forms.Button();
+            this.chkCRLF = new System.Windows.Forms.CheckBox();
+            this.btnInvalid = new System.Windows.Forms.Button();
+            this.btnIBIT = new System.Windows.Forms.Button();
+            this.btnBITStatus = new System.Windows.Forms.Button();
+            this.btnFWVer = new System.Windows.Forms.Button();
+            this.txtVersion = new System.Windows.Forms.TextBox();
+            this.lblBacklight = new System.Windows.Forms.Label();
+            this.nudBacklight = new System.Windows.Forms.NumericUpDown();
+            this.btnBacklightSet = new System.Windows.Forms.Button();
+            this.btnBacklightGet = new System.Windows.Forms.Button();
+            this.txtBacklight = new System.Windows.Forms.TextBox();
+            this.lblVideo = new System.Windows.Forms.Label();
+            this.cbVideo = new System.Windows.Forms.ComboBox();
+            this.btnVideoSet = new System.Windows.Forms.Button();
+            this.btnVideoSet2 = new System.Windows.Forms.Button();
+            this.lblKeyMode = new System.Windows.Forms.Label();
+            this.cbKeyMode = new System.Windows.Forms.ComboBox();
+            this.btnKeyMode = new System.Windows.Forms.Button();
+            this.txtLog = new System.Windows.Forms.TextBox();
+            this.tmrRead = new System.Windows.Forms.Timer(this.components);
             this.pnlKeys = new System.Windows.Forms.FlowLayoutPanel();
             this.pnlPreview = new pelreto.Controls.DBPanel();
             this.cmRow = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -190,6 +376,30 @@ namespace pelreto.PrgmDisplay
             this.pnlTop.Controls.Add(this.lblBits);
             this.pnlTop.Controls.Add(this.bits1);
             this.pnlTop.Controls.Add(this.bits2);
+            this.pnlTop.Controls.Add(this.lblPort);
+            this.pnlTop.Controls.Add(this.cbPort);
+            this.pnlTop.Controls.Add(this.lblBaud);
+            this.pnlTop.Controls.Add(this.cbBaud);
+            this.pnlTop.Controls.Add(this.btnConnect);
+            this.pnlTop.Controls.Add(this.btnDisconnect);
+            this.pnlTop.Controls.Add(this.chkCRLF);
+            this.pnlTop.Controls.Add(this.btnInvalid);
+            this.pnlTop.Controls.Add(this.btnIBIT);
+            this.pnlTop.Controls.Add(this.btnBITStatus);
+            this.pnlTop.Controls.Add(this.btnFWVer);
+            this.pnlTop.Controls.Add(this.txtVersion);
+            this.pnlTop.Controls.Add(this.lblBacklight);
+            this.pnlTop.Controls.Add(this.nudBacklight);
+            this.pnlTop.Controls.Add(this.btnBacklightSet);
+            this.pnlTop.Controls.Add(this.btnBacklightGet);
+            this.pnlTop.Controls.Add(this.txtBacklight);
+            this.pnlTop.Controls.Add(this.lblVideo);
+            this.pnlTop.Controls.Add(this.cbVideo);
+            this.pnlTop.Controls.Add(this.btnVideoSet);
+            this.pnlTop.Controls.Add(this.btnVideoSet2);
+            this.pnlTop.Controls.Add(this.lblKeyMode);
+            this.pnlTop.Controls.Add(this.cbKeyMode);
+            this.pnlTop.Controls.Add(this.btnKeyMode);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Name = "pnlTop";
             this.pnlTop.Size = new System.Drawing.Size(1080, 136);
@@ -270,6 +480,199 @@ namespace pelreto.PrgmDisplay
             this.bits2.Name = "bits2";
             this.bits2.Size = new System.Drawing.Size(384, 22);
             // 
+            // lblPort
+            // 
+            this.lblPort.AutoSize = true;
+            this.lblPort.Location = new System.Drawing.Point(180, 12);
+            this.lblPort.Name = "lblPort";
+            this.lblPort.Text = "Port";
+            // 
+            // cbPort
+            // 
+            this.cbPort.Location = new System.Drawing.Point(215, 8);
+            this.cbPort.Name = "cbPort";
+            this.cbPort.Size = new System.Drawing.Size(150, 21);
+            // 
+            // lblBaud
+            // 
+            this.lblBaud.AutoSize = true;
+            this.lblBaud.Location = new System.Drawing.Point(375, 12);
+            this.lblBaud.Name = "lblBaud";
+            this.lblBaud.Text = "Baud";
+            // 
+            // cbBaud
+            // 
+            this.cbBaud.Location = new System.Drawing.Point(410, 8);
+            this.cbBaud.Name = "cbBaud";
+            this.cbBaud.Size = new System.Drawing.Size(80, 21);
+            // 
+            // btnConnect
+            // 
+            this.btnConnect.Location = new System.Drawing.Point(500, 6);
+            this.btnConnect.Name = "btnConnect";
+            this.btnConnect.Size = new System.Drawing.Size(80, 24);
+            this.btnConnect.Text = "Connect";
+            this.btnConnect.Click += new System.EventHandler(this.btnConnect_Click);
+            // 
+            // btnDisconnect
+            // 
+            this.btnDisconnect.Location = new System.Drawing.Point(585, 6);
+            this.btnDisconnect.Name = "btnDisconnect";
+            this.btnDisconnect.Size = new System.Drawing.Size(80, 24);
+            this.btnDisconnect.Text = "Disconnect";
+            this.btnDisconnect.Click += new System.EventHandler(this.btnDisconnect_Click);
+            // 
+            // chkCRLF
+            // 
+            this.chkCRLF.Checked = true;
+            this.chkCRLF.Location = new System.Drawing.Point(130, 40);
+            this.chkCRLF.Name = "chkCRLF";
+            this.chkCRLF.Size = new System.Drawing.Size(70, 22);
+            this.chkCRLF.Text = "CR/LF";
+            // 
+            // btnInvalid
+            // 
+            this.btnInvalid.Location = new System.Drawing.Point(460, 38);
+            this.btnInvalid.Name = "btnInvalid";
+            this.btnInvalid.Size = new System.Drawing.Size(120, 24);
+            this.btnInvalid.Text = "Invalid command";
+            this.btnInvalid.Click += new System.EventHandler(this.COMMAND_Click);
+            // 
+            // btnIBIT
+            // 
+            this.btnIBIT.Location = new System.Drawing.Point(40, 70);
+            this.btnIBIT.Name = "btnIBIT";
+            this.btnIBIT.Size = new System.Drawing.Size(80, 24);
+            this.btnIBIT.Text = "IBIT";
+            this.btnIBIT.Click += new System.EventHandler(this.COMMAND_Click);
+            // 
+            // btnBITStatus
+            // 
+            this.btnBITStatus.Location = new System.Drawing.Point(124, 70);
+            this.btnBITStatus.Name = "btnBITStatus";
+            this.btnBITStatus.Size = new System.Drawing.Size(90, 24);
+            this.btnBITStatus.Text = "BIT status";
+            this.btnBITStatus.Click += new System.EventHandler(this.COMMAND_Click);
+            // 
+            // btnFWVer
+            // 
+            this.btnFWVer.Location = new System.Drawing.Point(8, 102);
+            this.btnFWVer.Name = "btnFWVer";
+            this.btnFWVer.Size = new System.Drawing.Size(90, 24);
+            this.btnFWVer.Text = "FW version";
+            this.btnFWVer.Click += new System.EventHandler(this.COMMAND_Click);
+            // 
+            // txtVersion
+            // 
+            this.txtVersion.Location = new System.Drawing.Point(102, 104);
+            this.txtVersion.Name = "txtVersion";
+            this.txtVersion.ReadOnly = true;
+            this.txtVersion.Size = new System.Drawing.Size(190, 20);
+            // 
+            // lblBacklight
+            // 
+            this.lblBacklight.AutoSize = true;
+            this.lblBacklight.Location = new System.Drawing.Point(305, 108);
+            this.lblBacklight.Name = "lblBacklight";
+            this.lblBacklight.Text = "Backlight";
+            // 
+            // nudBacklight
+            // 
+            this.nudBacklight.Location = new System.Drawing.Point(360, 104);
+            this.nudBacklight.Name = "nudBacklight";
+            this.nudBacklight.Size = new System.Drawing.Size(50, 20);
+            this.nudBacklight.Value = new decimal(100);
+            // 
+            // btnBacklightSet
+            // 
+            this.btnBacklightSet.Location = new System.Drawing.Point(414, 102);
+            this.btnBacklightSet.Name = "btnBacklightSet";
+            this.btnBacklightSet.Size = new System.Drawing.Size(40, 24);
+            this.btnBacklightSet.Text = "Set";
+            this.btnBacklightSet.Click += new System.EventHandler(this.COMMAND_Click);
+            // 
+            // btnBacklightGet
+            // 
+            this.btnBacklightGet.Location = new System.Drawing.Point(458, 102);
+            this.btnBacklightGet.Name = "btnBacklightGet";
+            this.btnBacklightGet.Size = new System.Drawing.Size(40, 24);
+            this.btnBacklightGet.Text = "Get";
+            this.btnBacklightGet.Click += new System.EventHandler(this.COMMAND_Click);
+            // 
+            // txtBacklight
+            // 
+            this.txtBacklight.Location = new System.Drawing.Point(502, 104);
+            this.txtBacklight.Name = "txtBacklight";
+            this.txtBacklight.ReadOnly = true;
+            this.txtBacklight.Size = new System.Drawing.Size(40, 20);
+            // 
+            // lblVideo
+            // 
+            this.lblVideo.AutoSize = true;
+            this.lblVideo.Location = new System.Drawing.Point(555, 108);
+            this.lblVideo.Name = "lblVideo";
+            this.lblVideo.Text = "Video";
+            // 
+            // cbVideo
+            // 
+            this.cbVideo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbVideo.Location = new System.Drawing.Point(595, 104);
+            this.cbVideo.Name = "cbVideo";
+            this.cbVideo.Size = new System.Drawing.Size(110, 21);
+            // 
+            // btnVideoSet
+            // 
+            this.btnVideoSet.Location = new System.Drawing.Point(709, 102);
+            this.btnVideoSet.Name = "btnVideoSet";
+            this.btnVideoSet.Size = new System.Drawing.Size(40, 24);
+            this.btnVideoSet.Text = "Set";
+            this.btnVideoSet.Click += new System.EventHandler(this.COMMAND_Click);
+            // 
+            // btnVideoSet2
+            // 
+            this.btnVideoSet2.Location = new System.Drawing.Point(753, 102);
+            this.btnVideoSet2.Name = "btnVideoSet2";
+            this.btnVideoSet2.Size = new System.Drawing.Size(50, 24);
+            this.btnVideoSet2.Text = "Set 2";
+            this.btnVideoSet2.Click += new System.EventHandler(this.COMMAND_Click);
+            // 
+            // lblKeyMode
+            // 
+            this.lblKeyMode.AutoSize = true;
+            this.lblKeyMode.Location = new System.Drawing.Point(815, 108);
+            this.lblKeyMode.Name = "lblKeyMode";
+            this.lblKeyMode.Text = "Key mode";
+            // 
+            // cbKeyMode
+            // 
+            this.cbKeyMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbKeyMode.Location = new System.Drawing.Point(875, 104);
+            this.cbKeyMode.Name = "cbKeyMode";
+            this.cbKeyMode.Size = new System.Drawing.Size(130, 21);
+            // 
+            // btnKeyMode
+            // 
+            this.btnKeyMode.Location = new System.Drawing.Point(1009, 102);
+            this.btnKeyMode.Name = "btnKeyMode";
+            this.btnKeyMode.Size = new System.Drawing.Size(40, 24);
+            this.btnKeyMode.Text = "Set";
+            this.btnKeyMode.Click += new System.EventHandler(this.COMMAND_Click);
+            // 
+            // txtLog
+            // 
+            this.txtLog.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.txtLog.Font = new System.Drawing.Font("Courier New", 8.25F);
+            this.txtLog.Multiline = true;
+            this.txtLog.Name = "txtLog";
+            this.txtLog.ReadOnly = true;
+            this.txtLog.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtLog.Size = new System.Drawing.Size(1080, 150);
+            // 
+            // tmrRead
+            // 
+            this.tmrRead.Interval = 50;
+            this.tmrRead.Tick += new System.EventHandler(this.tmrRead_Tick);
+            // 
             // pnlKeys
             // 
             this.pnlKeys.AutoScroll = true;
@@ -310,9 +713,11 @@ namespace pelreto.PrgmDisplay
             this.ClientSize = new System.Drawing.Size(1080, 790);
             this.Controls.Add(this.pnlKeys);
             this.Controls.Add(this.pnlPreview);
+            this.Controls.Add(this.txtLog);
             this.Controls.Add(this.pnlTop);
             this.Name = "MainForm";
             this.Text = "PrgmDisplay";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.pnlTop.ResumeLayout(false);
             this.pnlTop.PerformLayout();
             this.cmRow.ResumeLayout(false);
@@ -334,6 +739,32 @@ namespace pelreto.PrgmDisplay
         internal BitControl bits2;
         internal FlowLayoutPanel pnlKeys;
         internal DBPanel pnlPreview;
+        internal Label lblPort;
+        internal ComboBox cbPort;
+        internal Label lblBaud;
+        internal ComboBox cbBaud;
+        internal Button btnConnect;
+        internal Button btnDisconnect;
+        internal CheckBox chkCRLF;
+        internal Button btnInvalid;
+        internal Button btnIBIT;
+        internal Button btnBITStatus;
+        internal Button btnFWVer;
+        internal TextBox txtVersion;
+        internal Label lblBacklight;
+        internal NumericUpDown nudBacklight;
+        internal Button btnBacklightSet;
+        internal Button btnBacklightGet;
+        internal TextBox txtBacklight;
+        internal Label lblVideo;
+        internal ComboBox cbVideo;
+        internal Button btnVideoSet;
+        internal Button btnVideoSet2;
+        internal Label lblKeyMode;
+        internal ComboBox cbKeyMode;
+        internal Button btnKeyMode;
+        internal TextBox txtLog;
+        internal Timer tmrRead;
         internal ContextMenuStrip cmRow;
         internal ToolStripMenuItem miCopy;
         internal ToolStripMenuItem miPaste;
