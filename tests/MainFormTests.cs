@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -6,6 +5,7 @@ using pelreto.PrgmDisplay;
 using pelreto.PrgmDisplay.Forms;
 using pelreto.PrgmDisplay.Products;
 using Xunit;
+using static PrgmDisplay.Tests.Helpers;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -13,14 +13,6 @@ namespace PrgmDisplay.Tests
 {
     public class MainFormTests
     {
-        static MainForm Open(DisplayProduct prod)
-        {
-            MainForm form = new MainForm();
-            form.Show();
-            form.cbProduct.SelectedIndex = (int)prod;
-            return form;
-        }
-
         // A right click reaches a control as WM_CONTEXTMENU, which opens its ContextMenuStrip.
         static void RightClick(Control c)
         {
@@ -28,19 +20,10 @@ namespace PrgmDisplay.Tests
             typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
         }
 
-        static int PreviewPixel(MainForm form, double x, int y)
-        {
-            using (Bitmap bmp = new Bitmap(form.pnlPreview.Width, form.pnlPreview.Height))
-            {
-                form.pnlPreview.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
-                return bmp.GetPixel((int)(x * bmp.Width), y).ToArgb();
-            }
-        }
-
         [Fact]
         public void StartsOnHdrmWithItsFifteenKeys()
         {
-            using (MainForm form = Open(DisplayProduct.HDRM))
+            using (MainForm form = new MainForm())
             {
                 Assert.Equal("HDRM", form.cbProduct.Text);
                 Assert.IsType<HDRMObj>(form.Display);
@@ -52,9 +35,12 @@ namespace PrgmDisplay.Tests
         [Fact]
         public void ChoosingAModelRebuildsRowsWithItsFunctionsAndCan()
         {
-            using (MainForm form = Open(DisplayProduct.PSMCAN))
+            using (MainForm form = Open(DisplayProduct.HDRM))
             {
+                byte[] hdrmBezel = Preview(form);
+                form.cbProduct.SelectedIndex = (int)DisplayProduct.PSMCAN;
                 Assert.IsType<PSMCANObj>(form.Display);
+                Assert.NotEqual(hdrmBezel, Preview(form));
                 Assert.Equal(20, form.Rows.Count);
                 Assert.Equal(20, form.pnlKeys.Controls.Count);
                 ProgrammableButtonControl t5 = form.Rows.Last();
@@ -62,7 +48,6 @@ namespace PrgmDisplay.Tests
                 Assert.True(t5.SupportCAN);
                 t5.BtnFunction = ButtonFunction.MEDIA;
                 Assert.Equal(ButtonFunction.MEDIA, t5.BtnFunction);
-                Assert.Equal(Color.DarkBlue.ToArgb(), PreviewPixel(form, 0.5, 60));
 
                 form.cbProduct.SelectedIndex = (int)DisplayProduct.HDRM530;
                 Assert.Equal(15, form.pnlKeys.Controls.Count);

@@ -1,10 +1,8 @@
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.Linq;
-using System.Runtime.InteropServices;
 using pelreto.PrgmDisplay;
 using pelreto.PrgmDisplay.Products;
 using Xunit;
+using static PrgmDisplay.Tests.Helpers;
 using VideoSource = pelreto.PrgmDisplay.ProgrammableDisplayObj.VideoSource;
 
 namespace PrgmDisplay.Tests
@@ -13,37 +11,6 @@ namespace PrgmDisplay.Tests
     // frames are handed to its receive code.
     public class SerialLinkTests
     {
-        static MainForm Open(DisplayProduct prod)
-        {
-            MainForm form = new MainForm();
-            form.Show();
-            form.cbProduct.SelectedIndex = (int)prod;
-            return form;
-        }
-
-        static string Frame(string body)
-        {
-            return body + "*" + ProgrammableDisplayObj.CalcChecksum(body) + "\r\n";
-        }
-
-        static string LastLog(MainForm form)
-        {
-            return form.txtLog.Lines.Last(l => l.Length > 0);
-        }
-
-        static byte[] Preview(MainForm form)
-        {
-            using (Bitmap bmp = new Bitmap(form.pnlPreview.Width, form.pnlPreview.Height, PixelFormat.Format32bppArgb))
-            {
-                form.pnlPreview.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
-                BitmapData data = bmp.LockBits(new Rectangle(Point.Empty, bmp.Size), ImageLockMode.ReadOnly, bmp.PixelFormat);
-                byte[] pixels = new byte[data.Stride * data.Height];
-                Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
-                bmp.UnlockBits(data);
-                return pixels;
-            }
-        }
-
         [Fact]
         public void BaudFollowsTheModelAndSendingUnconnectedIsOnlyLogged()
         {
