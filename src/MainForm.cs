@@ -203,6 +203,12 @@ namespace pelreto.PrgmDisplay
                 case ProgrammableDisplayObj.COMMAND_IDS.CMD_BacklightRSP:
                     txtBacklight.Text = display.BacklightValue.ToString();
                     break;
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_PgmKeyFuncRSP:
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_PgmKeyTextRSP:
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_PgmKeyDownRSP:
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_PgmKeyUpRSP:
+                    ApplyKeyReply();
+                    break;
             }
         }
 
@@ -229,12 +235,61 @@ namespace pelreto.PrgmDisplay
             if (sender == btnInvalid) Send(ProgrammableDisplayObj.CMD_InvalidCMD());
         }
 
+        /// <summary>
+        /// Get: the function is asked first, because choosing it fills the label with a default
+        /// that the label reply then replaces.
+        /// </summary>
         private void KeyRequest(ProgrammableButtonControl row)
         {
+            Send(ProgrammableDisplayObj.CMD_DSKFQ_ReqProgramKeyFunc(row.KeyID));
+            Send(ProgrammableDisplayObj.CMD_DSKTQ_ReqProgramKeyText(row.KeyID));
+            Send(ProgrammableDisplayObj.CMD_DSKDQ_ReqProgramKeyDown(row.KeyID));
+            Send(ProgrammableDisplayObj.CMD_DSKUQ_ReqProgramKeyUp(row.KeyID));
         }
 
         private void KeyTransmit(ProgrammableButtonControl row)
         {
+            Send(ProgrammableDisplayObj.CMD_DSPKF_ProgramKeyFunction(row.KeyID, row.BtnFunction));
+            Send(ProgrammableDisplayObj.CMD_DSPKT_ProgramKeyText(row.KeyID, row.OSDButtonLabelHexString));
+            if (row.SupportCAN)
+            {
+                Send(ProgrammableDisplayObj.CMD_DSPKD_ProgramKeyDown(row.KeyID, row.ButtonDownHexString, row.CANIDHexString));
+                Send(ProgrammableDisplayObj.CMD_DSPKU_ProgramKeyUp(row.KeyID, row.ButtonReleaseHexString, row.CANIDHexString));
+            }
+            else
+            {
+                Send(ProgrammableDisplayObj.CMD_DSPKD_ProgramKeyDown(row.KeyID, row.ButtonDownHexString));
+                Send(ProgrammableDisplayObj.CMD_DSPKU_ProgramKeyUp(row.KeyID, row.ButtonReleaseHexString));
+            }
+        }
+
+        /// <summary>
+        /// Fills the row of the key that a key reply names; a key without a row is only logged.
+        /// Down and up replies carry the CAN ID before the message when there are three arguments.
+        /// </summary>
+        private void ApplyKeyReply()
+        {
+            System.Text.StringBuilder[] args = display.CommandArgs;
+            int argc = display.CommandArgCount;
+            ProgrammableButtonControl row = Rows.Find(r => r.KeyID == ProgrammableDisplayObj.GetKeyID(args[0].ToString()));
+            if (row == null) return;
+            switch (display.CommandID)
+            {
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_PgmKeyFuncRSP:
+                    row.BtnFunction = ButtonNames.GetFunctionID(args[1].ToString());
+                    break;
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_PgmKeyTextRSP:
+                    row.OSDButtonLabelHexString = args[1].ToString();
+                    break;
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_PgmKeyDownRSP:
+                    row.ButtonDownHexString = args[argc - 1].ToString();
+                    if (argc == 3) row.CANIDHexString = args[1].ToString();
+                    break;
+                case ProgrammableDisplayObj.COMMAND_IDS.CMD_PgmKeyUpRSP:
+                    row.ButtonReleaseHexString = args[argc - 1].ToString();
+                    if (argc == 3) row.CANIDHexString = args[1].ToString();
+                    break;
+            }
         }
 
         internal void DrawPreview()
