@@ -352,6 +352,47 @@ namespace pelreto.PrgmDisplay
             MenuRow().Copy(copiedRow);
         }
 
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.Filter = "Key profiles (*.xml)|*.xml";
+                if (dlg.ShowDialog(this) == DialogResult.OK) SaveProfile(dlg.FileName);
+            }
+        }
+
+        private void btnOpen_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.Filter = "Key profiles (*.xml)|*.xml";
+                if (dlg.ShowDialog(this) == DialogResult.OK) OpenProfile(dlg.FileName);
+            }
+        }
+
+        internal void SaveProfile(string file)
+        {
+            ProgrammableDisplayProfile.SaveFile(file, rbAscii.Checked, chkCRLF.Checked, display.ProductID, Rows);
+        }
+
+        /// <summary>
+        /// Keys are applied to the rows on screen, so a profile of another model switches to that
+        /// model and is read again.
+        /// </summary>
+        internal void OpenProfile(string file)
+        {
+            bool asciiMode, enCRLF;
+            DisplayProduct prod;
+            if (ProgrammableDisplayProfile.LoadFile(file, Rows, out asciiMode, out enCRLF, out prod)) return;
+            if (prod != display.ProductID)
+            {
+                cbProduct.SelectedIndex = (int)prod;
+                if (ProgrammableDisplayProfile.LoadFile(file, Rows, out asciiMode, out enCRLF, out prod)) return;
+            }
+            (asciiMode ? rbAscii : rbHex).Checked = true;
+            chkCRLF.Checked = enCRLF;
+        }
+
         private void btnAsciiTable_Click(object sender, EventArgs e)
         {
             new FormASCII().Show(this);
@@ -380,6 +421,8 @@ namespace pelreto.PrgmDisplay
             this.rbHex = new System.Windows.Forms.RadioButton();
             this.btnClearKeys = new System.Windows.Forms.Button();
             this.btnDefaults = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnOpen = new System.Windows.Forms.Button();
             this.btnAsciiTable = new System.Windows.Forms.Button();
             this.lblBits = new System.Windows.Forms.Label();
             this.bits1 = new PELRETO.Controls.BitControl();
@@ -427,6 +470,8 @@ namespace pelreto.PrgmDisplay
             this.pnlTop.Controls.Add(this.rbHex);
             this.pnlTop.Controls.Add(this.btnClearKeys);
             this.pnlTop.Controls.Add(this.btnDefaults);
+            this.pnlTop.Controls.Add(this.btnSave);
+            this.pnlTop.Controls.Add(this.btnOpen);
             this.pnlTop.Controls.Add(this.btnAsciiTable);
             this.pnlTop.Controls.Add(this.lblBits);
             this.pnlTop.Controls.Add(this.bits1);
@@ -505,6 +550,22 @@ namespace pelreto.PrgmDisplay
             this.btnDefaults.Size = new System.Drawing.Size(120, 24);
             this.btnDefaults.Text = "Product defaults";
             this.btnDefaults.Click += new System.EventHandler(this.btnDefaults_Click);
+            // 
+            // btnSave
+            // 
+            this.btnSave.Location = new System.Drawing.Point(760, 6);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(80, 24);
+            this.btnSave.Text = "Save";
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            // 
+            // btnOpen
+            // 
+            this.btnOpen.Location = new System.Drawing.Point(845, 6);
+            this.btnOpen.Name = "btnOpen";
+            this.btnOpen.Size = new System.Drawing.Size(80, 24);
+            this.btnOpen.Text = "Open";
+            this.btnOpen.Click += new System.EventHandler(this.btnOpen_Click);
             // 
             // btnAsciiTable
             // 
@@ -788,6 +849,8 @@ namespace pelreto.PrgmDisplay
         internal RadioButton rbHex;
         internal Button btnClearKeys;
         internal Button btnDefaults;
+        internal Button btnSave;
+        internal Button btnOpen;
         internal Button btnAsciiTable;
         internal Label lblBits;
         internal BitControl bits1;
