@@ -143,13 +143,14 @@ namespace pelreto.PrgmDisplay
         {
             if (!chkCRLF.Checked && frame.EndsWith("\r\n"))
                 frame = frame.Substring(0, frame.Length - 2);
+            string text = Describe(frame, display.GetCommandID(frame.Substring(1, 5)));
             if (port == null)
             {
-                Log("Not connected, not sent: " + Describe(frame, display.GetCommandID(frame.Substring(1, 5))));
+                Log("Not connected, not sent: " + text);
                 return;
             }
             port.Write(frame);
-            Log("TX " + Describe(frame, display.GetCommandID(frame.Substring(1, 5))));
+            Log("TX " + text);
         }
 
         // The serial port raises no DataReceived event on Mono, so the timer polls it.
