@@ -139,7 +139,7 @@ namespace pelreto.PrgmDisplay
         /// <summary>
         /// Sends one encoded frame, without its CR LF while that option is off.
         /// </summary>
-        internal void Send(string frame)
+        private void Send(string frame)
         {
             if (!chkCRLF.Checked && frame.EndsWith("\r\n"))
                 frame = frame.Substring(0, frame.Length - 2);
@@ -182,7 +182,7 @@ namespace pelreto.PrgmDisplay
             }
         }
 
-        internal void HandleFrame(string frame)
+        private void HandleFrame(string frame)
         {
             bool ok = display.ParseCommand(frame);
             Log("RX " + Describe(frame, display.CommandID) + (ok ? "" : " rejected"));
@@ -292,7 +292,7 @@ namespace pelreto.PrgmDisplay
             }
         }
 
-        internal void DrawPreview()
+        private void DrawPreview()
         {
             display.Draw(pnlPreview.GCOffscreen, pnlPreview.ClientRectangle);
             pnlPreview.Invalidate();
