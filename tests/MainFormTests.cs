@@ -40,6 +40,7 @@ namespace PrgmDisplay.Tests
                 byte[] hdrmBezel = Preview(form);
                 form.cbProduct.SelectedIndex = (int)DisplayProduct.PSMCAN;
                 Assert.IsType<PSMCANObj>(form.Display);
+                Assert.Equal(form.cbProduct.Text, form.Display.ProductName);
                 Assert.NotEqual(hdrmBezel, Preview(form));
                 Assert.Equal(20, form.Rows.Count);
                 Assert.Equal(20, form.pnlKeys.Controls.Count);
@@ -50,6 +51,7 @@ namespace PrgmDisplay.Tests
                 Assert.Equal(ButtonFunction.MEDIA, t5.BtnFunction);
 
                 form.cbProduct.SelectedIndex = (int)DisplayProduct.HDRM530;
+                Assert.Equal("HDRM-530", form.Display.ProductName);
                 Assert.Equal(15, form.pnlKeys.Controls.Count);
                 Assert.False(form.Rows[0].SupportCAN);
                 form.Rows[0].BtnFunction = ButtonFunction.MEDIA;

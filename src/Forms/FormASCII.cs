@@ -76,8 +76,9 @@ namespace pelreto.PrgmDisplay.Forms {
                 Stream stream = assembly.GetManifestResourceStream("pelreto.PrgmDisplay.Images.ASCII.bmp");
                 Image image = Image.FromStream(stream);
                 // The clone is kept because an image built from a stream needs that stream open,
-                // and the stream is closed on the next line.
+                // and the original and the stream are released next.
                 bgImage = (Image)image.Clone();
+                image.Dispose();
                 stream.Close();
             }
             catch {
@@ -182,6 +183,7 @@ namespace pelreto.PrgmDisplay.Forms {
                 }
                 catch {
                 }
+                attributes.Dispose();
             }
         }
 
@@ -250,6 +252,10 @@ namespace pelreto.PrgmDisplay.Forms {
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing) {
+                if (bgImage != null) bgImage.Dispose();
+                brshSelect.Dispose();
+            }
         }
 
         private void InitializeComponent() {

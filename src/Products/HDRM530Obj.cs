@@ -22,7 +22,7 @@ namespace pelreto.PrgmDisplay.Products {
 
         public override string ProductName {
             get {
-                return ProductNames.HDRM_NAME;
+                return ProductNames.HDRM530_NAME;
             }
         }
 

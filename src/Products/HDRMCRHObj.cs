@@ -21,7 +21,7 @@ namespace pelreto.PrgmDisplay.Products {
 
         public override string ProductName {
             get {
-                return ProductNames.HDRM_NAME;
+                return ProductNames.HDRMCRH_NAME;
             }
         }
 

@@ -12,7 +12,7 @@ namespace pelreto.PrgmDisplay.Products
     class PSMCANObj : ProgrammableDisplayObj
     {
         public override DisplayProduct ProductID { get { return DisplayProduct.PSMCAN; } }
-        public override string ProductName { get { return "PSM"; } }
+        public override string ProductName { get { return "PSMCAN"; } }
         /// <summary>
         /// This is the starting rate. Because UserSelectableBaud is true, the user may pick another
         /// rate.
