@@ -65,11 +65,11 @@ namespace pelreto.PrgmDisplay.Products
                 ProgrammableButtonControl leftButton;
                 // Relies on the five KEY_IDS values of each side being consecutive, so that L1 + 4
                 // is L5.
-                KEY_IDS cvbs = KEY_IDS.L1 + (i - 1);
+                KEY_IDS keyId = KEY_IDS.L1 + (i - 1);
                 // The press and release commands are built as text here rather than taken from the
                 // shared helpers. For example, i = 2 gives "L2D\r\n" and "L2U\r\n", where the
                 // trailing CR LF ends the line.
-                leftButton = new ProgrammableButtonControl(this, cvbs, "KEY L" + i, "L" + i + "D\r\n", "L" + i + "U\r\n", DEFAULT_CANID);
+                leftButton = new ProgrammableButtonControl(this, keyId, "KEY L" + i, "L" + i + "D\r\n", "L" + i + "U\r\n", DEFAULT_CANID);
                 leftButton.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 leftButton.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 // Docking is turned off so the parent's layout code decides where each control
@@ -81,8 +81,8 @@ namespace pelreto.PrgmDisplay.Products
             for (int i = 1; i <= 5; i++)
             {
                 ProgrammableButtonControl rightButton;
-                KEY_IDS cvbs = KEY_IDS.R1 + (i - 1);
-                rightButton = new ProgrammableButtonControl(this, cvbs, "KEY R" + i, "R" + i + "D\r\n", "R" + i + "U\r\n", DEFAULT_CANID);
+                KEY_IDS keyId = KEY_IDS.R1 + (i - 1);
+                rightButton = new ProgrammableButtonControl(this, keyId, "KEY R" + i, "R" + i + "D\r\n", "R" + i + "U\r\n", DEFAULT_CANID);
                 rightButton.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 rightButton.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 rightButton.Dock = DockStyle.None;
@@ -92,8 +92,8 @@ namespace pelreto.PrgmDisplay.Products
             for (int i = 1; i <= 5; i++)
             {
                 ProgrammableButtonControl bottomButton;
-                KEY_IDS cvbs = KEY_IDS.B1 + (i - 1);
-                bottomButton = new ProgrammableButtonControl(this, cvbs, "KEY B" + i, "B" + i + "D\r\n", "B" + i + "U\r\n", DEFAULT_CANID);
+                KEY_IDS keyId = KEY_IDS.B1 + (i - 1);
+                bottomButton = new ProgrammableButtonControl(this, keyId, "KEY B" + i, "B" + i + "D\r\n", "B" + i + "U\r\n", DEFAULT_CANID);
                 bottomButton.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 bottomButton.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 bottomButton.Dock = DockStyle.None;
@@ -103,8 +103,8 @@ namespace pelreto.PrgmDisplay.Products
             for (int i = 1; i <= 5; i++)
             {
                 ProgrammableButtonControl topButton;
-                KEY_IDS cvbs = KEY_IDS.T1 + (i - 1);
-                topButton = new ProgrammableButtonControl(this, cvbs, "KEY T" + i, "T" + i + "D\r\n", "T" + i + "U\r\n", DEFAULT_CANID);
+                KEY_IDS keyId = KEY_IDS.T1 + (i - 1);
+                topButton = new ProgrammableButtonControl(this, keyId, "KEY T" + i, "T" + i + "D\r\n", "T" + i + "U\r\n", DEFAULT_CANID);
                 topButton.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 topButton.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 topButton.Dock = DockStyle.None;

@@ -56,10 +56,10 @@ namespace pelreto.PrgmDisplay.Products
             {
                 ProgrammableButtonControl leftButton;
                 // Assumes the KEY_IDS values of each side are consecutive.
-                KEY_IDS cvbs = KEY_IDS.L1 + (i - 1);
+                KEY_IDS keyId = KEY_IDS.L1 + (i - 1);
                 // The same key id drives both the label's target and the press and release
                 // commands, so the control and its commands always name the same key.
-                leftButton = new ProgrammableButtonControl(this, cvbs, "KEY L" + i, CMD_DSKDN_KeyDown(cvbs), CMD_DSKUP_KeyUp(cvbs));
+                leftButton = new ProgrammableButtonControl(this, keyId, "KEY L" + i, CMD_DSKDN_KeyDown(keyId), CMD_DSKUP_KeyUp(keyId));
                 leftButton.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 leftButton.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 // Docking is turned off so placement is left to the parent's layout.
@@ -70,8 +70,8 @@ namespace pelreto.PrgmDisplay.Products
             for (int i = 1; i <= 5; i++)
             {
                 ProgrammableButtonControl rightButton;
-                KEY_IDS cvbs = KEY_IDS.R1 + (i - 1);
-                rightButton = new ProgrammableButtonControl(this, cvbs, "KEY R" + i, CMD_DSKDN_KeyDown(cvbs), CMD_DSKUP_KeyUp(cvbs));
+                KEY_IDS keyId = KEY_IDS.R1 + (i - 1);
+                rightButton = new ProgrammableButtonControl(this, keyId, "KEY R" + i, CMD_DSKDN_KeyDown(keyId), CMD_DSKUP_KeyUp(keyId));
                 rightButton.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 rightButton.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 rightButton.Dock = DockStyle.None;
@@ -81,8 +81,8 @@ namespace pelreto.PrgmDisplay.Products
             for (int i = 1; i <= 5; i++)
             {
                 ProgrammableButtonControl bottomButton;
-                KEY_IDS cvbs = KEY_IDS.B1 + (i - 1);
-                bottomButton = new ProgrammableButtonControl(this, cvbs, "KEY B" + i, CMD_DSKDN_KeyDown(cvbs), CMD_DSKUP_KeyUp(cvbs));
+                KEY_IDS keyId = KEY_IDS.B1 + (i - 1);
+                bottomButton = new ProgrammableButtonControl(this, keyId, "KEY B" + i, CMD_DSKDN_KeyDown(keyId), CMD_DSKUP_KeyUp(keyId));
                 bottomButton.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 bottomButton.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 bottomButton.Dock = DockStyle.None;
@@ -92,8 +92,8 @@ namespace pelreto.PrgmDisplay.Products
             for (int i = 1; i <= 5; i++)
             {
                 ProgrammableButtonControl topButton;
-                KEY_IDS cvbs = KEY_IDS.T1 + (i - 1);
-                topButton = new ProgrammableButtonControl(this, cvbs, "KEY T" + i, CMD_DSKDN_KeyDown(cvbs), CMD_DSKUP_KeyUp(cvbs));
+                KEY_IDS keyId = KEY_IDS.T1 + (i - 1);
+                topButton = new ProgrammableButtonControl(this, keyId, "KEY T" + i, CMD_DSKDN_KeyDown(keyId), CMD_DSKUP_KeyUp(keyId));
                 topButton.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 topButton.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 topButton.Dock = DockStyle.None;
