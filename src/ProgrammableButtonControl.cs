@@ -136,7 +136,7 @@ namespace pelreto.PrgmDisplay
         /// clears the label and marks it yellow; any other function fills in its default label and
         /// marks it green.
         /// </summary>
-        private void xbBtnFunction_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbBtnFunction_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cbBtnFunction.SelectedIndex < 0) return;
             if ( cbBtnFunction.SelectedIndex == 0)
@@ -430,7 +430,7 @@ namespace pelreto.PrgmDisplay
             this.cbBtnFunction.Size = new System.Drawing.Size(103, 21);
             this.cbBtnFunction.TabIndex = 0;
             this.cbBtnFunction.TabStop = false;
-            this.cbBtnFunction.SelectedIndexChanged += new System.EventHandler(this.xbBtnFunction_SelectedIndexChanged);
+            this.cbBtnFunction.SelectedIndexChanged += new System.EventHandler(this.cbBtnFunction_SelectedIndexChanged);
             // 
             // label2
             // 
