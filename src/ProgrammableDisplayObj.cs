@@ -292,7 +292,7 @@ namespace pelreto.PrgmDisplay
                 cmdID = COMMAND_IDS.CMD_UNKNOWN;
                 return false;
             }
-            if (text[0] != '$')
+            if (text[0] != STARTCHAR)
             {
                 cmdID = COMMAND_IDS.CMD_ERROR_STARTBYTE;
                 return false;
@@ -300,7 +300,7 @@ namespace pelreto.PrgmDisplay
             // The checksum delimiter must sit exactly three characters from the end, leaving two
             // hex digits; a one-digit or missing checksum is reported as a checksum error, not
             // parsed.
-            if (text[text.Length - 3] != '*')
+            if (text[text.Length - 3] != CHKSUM_DELIM)
             {
                 cmdID = COMMAND_IDS.CMD_ERROR_CHECKSUM;
                 return false;
@@ -782,9 +782,9 @@ namespace pelreto.PrgmDisplay
                         switch(buttonType)
                         {
                             case 'B': return buttonNum - 1;
-                            case 'L': return 5 + buttonNum - 1;
-                            case 'R': return 10 + buttonNum - 1;
-                            case 'T': return 15 + buttonNum - 1;
+                            case 'L': return (int)KEY_IDS.L1 + buttonNum - 1;
+                            case 'R': return (int)KEY_IDS.R1 + buttonNum - 1;
+                            case 'T': return (int)KEY_IDS.T1 + buttonNum - 1;
                         }
                     }
                 }

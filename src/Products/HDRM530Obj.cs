@@ -186,13 +186,13 @@ namespace pelreto.PrgmDisplay.Products {
                 }
                 g.DrawRectangle(Pens.Black, sp, by, bwid, bhei);
                 g.DrawString("L" + (i + 1), fntView, Brushes.Black, sp + 1, by + 2);
-                if (IsButtonDown(i+5)) {
+                if (IsButtonDown(i + (int)KEY_IDS.L1)) {
                     g.FillRectangle(brshButtonDown, sp, by, bwid, bhei);
                 }
                 g.DrawRectangle(Pens.Black, bounds.Width - sp - bwid, by, bwid, bhei);
 
                 g.DrawString("R" + (i + 1), fntView, Brushes.Black, bounds.Width - sp - bwid + 1, by + 2);
-                if (IsButtonDown(i+10)) {
+                if (IsButtonDown(i + (int)KEY_IDS.R1)) {
                     g.FillRectangle(brshButtonDown, bounds.Width - sp - bwid , by, bwid, bhei);
                 }
                 bx += bwid + sp;

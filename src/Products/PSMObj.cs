@@ -150,25 +150,25 @@ namespace pelreto.PrgmDisplay.Products
                 g.DrawString("T" + (i + 1).ToString(), fntView, Brushes.Black, xPosStart + 1, posyStart + 2, StringFormat.GenericDefault);
                 // Index mapping: B = 0-4, L = 5-9, R = 10-14, T = 15-19. This is independent of
                 // the order in which the controls are created.
-                if (IsButtonDown(i + 15))
+                if (IsButtonDown(i + (int)KEY_IDS.T1))
                 {
                     g.FillRectangle(brshButtonDown, xPosStart, posyStart, xSize, ySize);
                 }
                 g.DrawRectangle(Pens.Black, xPosStart, posyEnd, xSize, ySize);
                 g.DrawString("B" + (i + 1).ToString(), fntView, Brushes.Black, xPosStart + 1, posyEnd + 2, StringFormat.GenericDefault);
-                if (IsButtonDown(i + 0))
+                if (IsButtonDown(i + (int)KEY_IDS.B1))
                 {
                     g.FillRectangle(brshButtonDown, xPosStart, posyEnd, xSize, ySize);
                 }
                 g.DrawRectangle(Pens.Black, 10, posyCenter, xSize, ySize);
                 g.DrawString("L" + (i + 1).ToString(), fntView, Brushes.Black, 10 + 1, posyCenter + 2, StringFormat.GenericDefault);
-                if (IsButtonDown(i + 5))
+                if (IsButtonDown(i + (int)KEY_IDS.L1))
                 {
                     g.FillRectangle(brshButtonDown, 10, posyCenter, xSize, ySize);
                 }
                 g.DrawRectangle(Pens.Black, posxEnd, posyCenter, xSize, ySize);
                 g.DrawString("R" + (i + 1).ToString(), fntView, Brushes.Black, posxEnd + 1, posyCenter + 2, StringFormat.GenericDefault);
-                if (IsButtonDown(i + 10))
+                if (IsButtonDown(i + (int)KEY_IDS.R1))
                 {
                     g.FillRectangle(brshButtonDown, posxEnd, posyCenter, xSize, ySize);
                 }
