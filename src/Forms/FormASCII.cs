@@ -117,25 +117,25 @@ namespace pelreto.PrgmDisplay.Forms {
             if (bgImage != null) {
                 Graphics g;
                 int w, h;
-                float ratioW = (float)bgImage.Width / (float)pnlImage.ClientSize.Width;
-                float ratioH = (float)bgImage.Height / (float)pnlImage.ClientSize.Height;
+                float ratioW = (float)bgImage.Width / pnlImage.ClientSize.Width;
+                float ratioH = (float)bgImage.Height / pnlImage.ClientSize.Height;
                 // The smaller ratio marks the limiting side. Example: a 680x425 image in a 652x491
                 // panel gives about 1.04 by width and 0.87 by height, so height fills and the
                 // width becomes 680*491/425 = 785.
                 if (ratioW < ratioH) {
                     h = pnlImage.ClientSize.Height;
-                    w = (int)(bgImage.Width * ((float)pnlImage.ClientSize.Height / (float)bgImage.Height));
+                    w = (int)(bgImage.Width * ((float)pnlImage.ClientSize.Height / bgImage.Height));
                     xImg = (pnlImage.ClientSize.Width - w) / 2;
                     yImg = 0;
                 }
                 else {
                     w = pnlImage.ClientSize.Width;
-                    h = (int)(bgImage.Height * ((float)pnlImage.ClientSize.Width / (float)bgImage.Width));
+                    h = (int)(bgImage.Height * ((float)pnlImage.ClientSize.Width / bgImage.Width));
                     xImg = 0;
                     yImg = (pnlImage.ClientSize.Height - h) / 2;
                 }
-                mImgW = (float)w / (float)bgImage.Width;
-                mImgH = (float)h / (float)bgImage.Height;
+                mImgW = (float)w / bgImage.Width;
+                mImgH = (float)h / bgImage.Height;
                 if (xImg < 0) xImg = 0;
                 if (yImg < 0) yImg = 0;
                 try {

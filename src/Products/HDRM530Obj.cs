@@ -95,7 +95,7 @@ namespace pelreto.PrgmDisplay.Products {
             for (int i = 1; i <= 5; i++) {
                 string cmdDN;
                 string cmdUP;
-                KEY_IDS key_id = (KEY_IDS)((int)KEY_IDS.L1 + i - 1);
+                KEY_IDS key_id = KEY_IDS.L1 + (i - 1);
                 cmdDN = CMD_DSKDN_KeyDown(key_id);
                 cmdUP = CMD_DSKUP_KeyUp(key_id);
                 ProgrammableButtonControl ctrl = new ProgrammableButtonControl(this, key_id, "KEY L" + i.ToString(), cmdDN, cmdUP);
@@ -109,7 +109,7 @@ namespace pelreto.PrgmDisplay.Products {
             for (int i = 1; i <= 5; i++) {
                 string cmdDN;
                 string cmdUP;
-                KEY_IDS key_id = (KEY_IDS)((int)KEY_IDS.R1 + i - 1);
+                KEY_IDS key_id = KEY_IDS.R1 + (i - 1);
                 cmdDN = CMD_DSKDN_KeyDown(key_id);
                 cmdUP = CMD_DSKUP_KeyUp(key_id);
                 ProgrammableButtonControl ctrl = new ProgrammableButtonControl(this, key_id, "KEY R" + i.ToString(), cmdDN, cmdUP);
@@ -123,7 +123,7 @@ namespace pelreto.PrgmDisplay.Products {
             for (int i = 1; i <= 5; i++) {
                 string cmdDN;
                 string cmdUP;
-                KEY_IDS key_id = (KEY_IDS)((int)KEY_IDS.B1 + i - 1);
+                KEY_IDS key_id = KEY_IDS.B1 + (i - 1);
                 cmdDN = CMD_DSKDN_KeyDown(key_id);
                 cmdUP = CMD_DSKUP_KeyUp(key_id);
                 ProgrammableButtonControl ctrl = new ProgrammableButtonControl(this, key_id, "KEY B" + i.ToString(), cmdDN, cmdUP);

@@ -173,7 +173,7 @@ namespace pelreto.PrgmDisplay.Products
             {
                 // This assumes L1 through L5 have consecutive values in KEY_IDS. For
                 // example, nBtn 3 gives L1 + 2.
-                KEY_IDS id = (KEY_IDS)((int)KEY_IDS.L1 + nBtn - 1);
+                KEY_IDS id = KEY_IDS.L1 + (nBtn - 1);
                 ProgrammableButtonControl ctl = new ProgrammableButtonControl(
                     this,
                     id,
@@ -193,7 +193,7 @@ namespace pelreto.PrgmDisplay.Products
             for (int nBtn = 1; nBtn <= 5; nBtn++)
             {
                 // Relies on R1 through R5 having consecutive values.
-                KEY_IDS id = (KEY_IDS)((int)KEY_IDS.R1 + nBtn - 1);
+                KEY_IDS id = KEY_IDS.R1 + (nBtn - 1);
                 ProgrammableButtonControl ctl = new ProgrammableButtonControl(
                     this,
                     id,
@@ -212,7 +212,7 @@ namespace pelreto.PrgmDisplay.Products
             for (int nBtn = 1; nBtn <= 5; nBtn++)
             {
                 // Relies on B1 through B5 having consecutive values.
-                KEY_IDS id = (KEY_IDS)((int)KEY_IDS.B1 + nBtn - 1);
+                KEY_IDS id = KEY_IDS.B1 + (nBtn - 1);
                 ProgrammableButtonControl ctl = new ProgrammableButtonControl(
                     this,
                     id,
@@ -244,7 +244,7 @@ namespace pelreto.PrgmDisplay.Products
             }
 
             // build some general constants
-            float fBtnH = (float)fntView.Height + 4f;
+            float fBtnH = fntView.Height + 4f;
             float fBtnW;
             fBtnW = fBtnH + 4f;
 
@@ -260,7 +260,7 @@ namespace pelreto.PrgmDisplay.Products
             rx = bounds.Width - 10 - fBtnW;
             // Sets the top of the side columns. Because h = Height - fBtnH - 12, this works out to
             // (fBtnH + 12) / 2 + 12.
-            ly = ((float)bounds.Height - h) / 2f + 8f + 4f;
+            ly = (bounds.Height - h) / 2f + 8f + 4f;
             lx = 10f + fBtnW + 10f;
 
             // paint the background
