@@ -93,12 +93,8 @@ namespace pelreto.PrgmDisplay.Products {
         /// </summary>
         public override void LoadProgrammableButtons(Control parent, ProgrammableButtonControl.ProgrammableButtonAction  onReqSettings, ProgrammableButtonControl.ProgrammableButtonAction  onTXSettings) {
             for (int i = 1; i <= 5; i++) {
-                string cmdDN;
-                string cmdUP;
                 KEY_IDS key_id = KEY_IDS.L1 + (i - 1);
-                cmdDN = CMD_DSKDN_KeyDown(key_id);
-                cmdUP = CMD_DSKUP_KeyUp(key_id);
-                ProgrammableButtonControl ctrl = new ProgrammableButtonControl(this, key_id, "KEY L" + i.ToString(), cmdDN, cmdUP);
+                ProgrammableButtonControl ctrl = new ProgrammableButtonControl(this, key_id, "KEY L" + i.ToString(), CMD_DSKDN_KeyDown(key_id), CMD_DSKUP_KeyUp(key_id));
                 ctrl.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 ctrl.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 ctrl.Dock = DockStyle.None;
@@ -107,12 +103,8 @@ namespace pelreto.PrgmDisplay.Products {
             }
 
             for (int i = 1; i <= 5; i++) {
-                string cmdDN;
-                string cmdUP;
                 KEY_IDS key_id = KEY_IDS.R1 + (i - 1);
-                cmdDN = CMD_DSKDN_KeyDown(key_id);
-                cmdUP = CMD_DSKUP_KeyUp(key_id);
-                ProgrammableButtonControl ctrl = new ProgrammableButtonControl(this, key_id, "KEY R" + i.ToString(), cmdDN, cmdUP);
+                ProgrammableButtonControl ctrl = new ProgrammableButtonControl(this, key_id, "KEY R" + i.ToString(), CMD_DSKDN_KeyDown(key_id), CMD_DSKUP_KeyUp(key_id));
                 ctrl.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 ctrl.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 ctrl.Dock = DockStyle.None;
@@ -121,12 +113,8 @@ namespace pelreto.PrgmDisplay.Products {
             }
 
             for (int i = 1; i <= 5; i++) {
-                string cmdDN;
-                string cmdUP;
                 KEY_IDS key_id = KEY_IDS.B1 + (i - 1);
-                cmdDN = CMD_DSKDN_KeyDown(key_id);
-                cmdUP = CMD_DSKUP_KeyUp(key_id);
-                ProgrammableButtonControl ctrl = new ProgrammableButtonControl(this, key_id, "KEY B" + i.ToString(), cmdDN, cmdUP);
+                ProgrammableButtonControl ctrl = new ProgrammableButtonControl(this, key_id, "KEY B" + i.ToString(), CMD_DSKDN_KeyDown(key_id), CMD_DSKUP_KeyUp(key_id));
                 ctrl.OnRequestSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onReqSettings);
                 ctrl.OnTransmitSettings += new ProgrammableButtonControl.ProgrammableButtonAction(onTXSettings);
                 ctrl.Dock = DockStyle.None;
@@ -150,7 +138,6 @@ namespace pelreto.PrgmDisplay.Products {
             }
             float bhei = fntView.Height + 4;
             float bwid;
-            float row3W;
             bwid = bhei + 4;
 
             float bx;
@@ -171,10 +158,6 @@ namespace pelreto.PrgmDisplay.Products {
             rx = bounds.Width - 10 - bwid;
 
             g.FillRectangle(Brushes.DarkBlue, sp + bwid + sp, by, rx - smx - 10, 5 * bhei + 40);
-
-            smx = smx + (rx - smx-10)-(g.MeasureString("BTN",fntView).Width+4);
-
-            row3W = 5;
 
             for (int i = 0; i < 5; i++) {
                 g.DrawRectangle(Pens.Black, bx, smy, bwid, bhei);
