@@ -172,7 +172,7 @@ namespace pelreto.PrgmDisplay
                             {
                                 prod = ProductNames.GetProductFromName(parsetext);
                             }
-                            else if (string.Compare("Created", parsetext) == 0)
+                            else if (string.Compare("Created", parsekey) == 0)
                             {
                                 // no care...   
                             }
